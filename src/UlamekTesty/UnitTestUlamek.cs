@@ -217,5 +217,34 @@ namespace UnitTestProject1
                 Assert.AreEqual(0.0,(dzielna.ToDouble() / dzielnik.ToDouble())-iloraz.ToDouble(),1e-7);
             }
         }
+
+        [TestMethod]
+        public void TestPorownaniaUjemnyMianownik()
+        {
+            Ulamek ujemny = new Ulamek(1, -2);
+            Ulamek trzecia = new Ulamek(1, 3);
+            Assert.IsTrue(ujemny < trzecia);
+            Assert.IsFalse(ujemny > trzecia);
+            Assert.IsTrue(trzecia > ujemny);
+            Assert.IsFalse(trzecia < ujemny);
+            // dokładnie: bez zaokrąglenia do double i bez przepełnienia int
+            Assert.IsTrue(new Ulamek(2147483645, 2147483646) < new Ulamek(2147483646, 2147483647));
+            Assert.IsTrue(new Ulamek(65536, 1) > new Ulamek(1, 65536));
+
+            // -3/-4 > 5/7 > 1/3 > 1/-2
+            Ulamek[] Ulamki = { new Ulamek(-3, -4), trzecia, ujemny, new Ulamek(5, 7) };
+            Array.Sort(Ulamki);
+            Assert.AreEqual(-2, Ulamki[0].Mianownik);
+            Assert.AreEqual(3, Ulamki[1].Mianownik);
+            Assert.AreEqual(7, Ulamki[2].Mianownik);
+            Assert.AreEqual(-4, Ulamki[3].Mianownik);
+        }
+
+        [TestMethod]
+        [ExpectedException(typeof(ArgumentException))]
+        public void TestDzieleniaPrzezZero()
+        {
+            Ulamek iloraz = Ulamek.Polowa / new Ulamek(0, 5);
+        }
     }
 }
